@@ -427,8 +427,9 @@ public class GamePlay : MonoBehaviour
 			}
 			else
 			{
-				Time.timeScale = 1f;
-				// lastUi 9 and 3 stand for panel sets, not single panels, so they are expanded
+				// Back on the pause panel (3) time stays frozen.
+				Time.timeScale = ((this.lastUi == 3) ? 0f : 1f);
+				// lastUi 9 and 10 stand for panel sets, not single panels, so they are expanded
 				// here; any other value reopens only that one index.
 				if (this.lastUi == 9)
 				{
@@ -439,7 +440,7 @@ public class GamePlay : MonoBehaviour
 					};
 					this.SetActiveItem(this.tempObj);
 				}
-				else if (this.lastUi == 3)
+				else if (this.lastUi == 10)
 				{
 					this.tempObj = new int[]
 					{
@@ -518,7 +519,7 @@ public class GamePlay : MonoBehaviour
 			};
 			this.SetActiveItem(this.tempObj);
 			this.tutorial();
-			this.lastUi = 3;
+			this.lastUi = 10;
 		}
 		else
 		{
@@ -578,10 +579,9 @@ public class GamePlay : MonoBehaviour
 	}
 	public void coinCollect()
 	{
-		// totalCoin accumulates, so the amount added to the saved total grows with each call: 100,
-		// then 200, then 300, giving 600 after three calls.
+		// Each call adds 100 to the saved total; totalCoin keeps this level's running sum.
 		this.totalCoin += 100;
-		int num = PlayerPrefs.GetInt("Coin") + this.totalCoin;
+		int num = PlayerPrefs.GetInt("Coin") + 100;
 		PlayerPrefs.SetInt("Coin", num);
 		UnityEngine.Debug.Log(this.totalCoin);
 		this.updateStatus();
@@ -884,7 +884,7 @@ public class GamePlay : MonoBehaviour
 		{
 			return;
 		}
-		this.Players[this.CarNumber - 1].GetComponent<Rigidbody>().drag = 0.05f;
+		this.PlayerVehicle.GetComponent<Rigidbody>().drag = 0.05f;
 		if (PlayerPrefs.GetInt("Coin") >= 100)
 		{
 			this.life++;
@@ -897,7 +897,7 @@ public class GamePlay : MonoBehaviour
 				9
 			};
 			this.SetActiveItem(this.tempObj);
-			this.lastUi = 5;
+			this.lastUi = 9;
 		}
 		else
 		{
@@ -930,7 +930,7 @@ public class GamePlay : MonoBehaviour
 		{
 			return;
 		}
-		this.Players[this.CarNumber - 1].GetComponent<Rigidbody>().drag = 0.05f;
+		this.PlayerVehicle.GetComponent<Rigidbody>().drag = 0.05f;
 		if (PlayerPrefs.GetInt("Coin") >= 100)
 		{
 			timer.timeLeft += 20f;
@@ -943,7 +943,7 @@ public class GamePlay : MonoBehaviour
 				9
 			};
 			this.SetActiveItem(this.tempObj);
-			this.lastUi = 5;
+			this.lastUi = 9;
 		}
 		else
 		{

@@ -84,7 +84,7 @@ public class GameTests
 		scene = GameTests.Play(1, 2, 100);
 		scene.Run("click getMoreLife");
 		scene.Run("key Escape");
-		Assert.StartsWith("panels 5 |", scene.Run("key Escape"));
+		Assert.StartsWith("panels 5 9 |", scene.Run("key Escape"));
 	}
 	[Fact]
 	public void PauseFreezesTimeAndResumeGivesItBack()
@@ -103,7 +103,7 @@ public class GameTests
 		Assert.Contains("P : 3 | coins 100 |", scene.Run("enter 0"));
 		Assert.False(scene.EnemyContainer.transform.GetChild(0).gameObject.activeSelf);
 		Assert.True(scene.EnemyContainer.transform.GetChild(1).gameObject.activeSelf);
-		Assert.Contains("P : 2 | coins 300 |", scene.Run("enter 1"));
+		Assert.Contains("P : 2 | coins 200 |", scene.Run("enter 1"));
 	}
 	[Fact]
 	public void CargoLoadsAtThePickupAndUnloadsForCoins()
@@ -111,7 +111,7 @@ public class GameTests
 		Scene scene = GameTests.Play(4, 3, 0);
 		scene.Run("enter 0");
 		Assert.Equal("Cargo(Clone)", Car().transform.GetChild(2).gameObject.name);
-		Assert.Contains("P : 2 | coins 600 |", scene.Run("enter 1"));
+		Assert.Contains("P : 2 | coins 300 |", scene.Run("enter 1"));
 		Assert.Equal(2, Car().transform.childCount);
 	}
 	[Fact]
@@ -120,7 +120,7 @@ public class GameTests
 		Scene scene = GameTests.Play(3, 3, 0);
 		Assert.Contains("P : 3 | coins 0 | LEVEL : 3 | time 178 | scale 1 | trolly yes | areas 2", scene.Run("enter 0"));
 		Assert.Contains("P : 3 | coins 0 | LEVEL : 3 | time 178 | scale 1 | trolly yes | areas 2", scene.Run("enter 0"));
-		Assert.Contains("P : 2 | coins 300 | LEVEL : 3 | time 178 | scale 1 | trolly no | areas 2", scene.Run("enter 1"));
+		Assert.Contains("P : 2 | coins 200 | LEVEL : 3 | time 178 | scale 1 | trolly no | areas 2", scene.Run("enter 1"));
 		Assert.True(Car().transform.GetChild(0).gameObject.activeSelf);
 		Assert.Contains("trolly no | areas 1", scene.Run("wait 1"));
 	}
@@ -193,7 +193,7 @@ public class GameTests
 		PlayerPrefs.SetInt("TotalScore", 500);
 		Scene scene = GameTests.Start();
 		scene.Run("enter 0");
-		Assert.Equal("panels 0 | Life : 3 | P : 0 | coins 300 | LEVEL : 2 | time 109 | scale 1 | trolly no | areas 0 | arrow 166 | Score : 4590", scene.Run("enter 1"));
+		Assert.Equal("panels 0 | Life : 3 | P : 0 | coins 200 | LEVEL : 2 | time 109 | scale 1 | trolly no | areas 0 | arrow 166 | Score : 4590", scene.Run("enter 1"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Car1Level"));
 		Assert.Equal(5090, PlayerPrefs.GetInt("TotalScore"));
 		Assert.EndsWith("Time : 109", scene.Run("wait 2"));
