@@ -476,12 +476,12 @@ public class GamePlay : MonoBehaviour
 		this.arrowDistance(0);
 		yield return new WaitForSeconds(0.1f);
 		this.Ad.RequestInterstitial();
-		MonoBehaviour carControll = this.PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
-		MonoBehaviour player_controller = this.PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
-		MonoBehaviour player_controller1 = this.PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
-		carControll.enabled = true;
-		player_controller.enabled = true;
-		player_controller1.enabled = true;
+		MonoBehaviour carController = this.PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
+		MonoBehaviour carAudio = this.PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
+		MonoBehaviour carUserControl = this.PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
+		carController.enabled = true;
+		carAudio.enabled = true;
+		carUserControl.enabled = true;
 		base.transform.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");
 		base.transform.GetComponent<AudioSource>().enabled = true;
 		yield return new WaitForSeconds(1f);
@@ -550,12 +550,12 @@ public class GamePlay : MonoBehaviour
 	}
 	public void tutorial()
 	{
-		int @int = PlayerPrefs.GetInt("Controller");
+		int controller = PlayerPrefs.GetInt("Controller");
 		if (this.currentlevel > 1)
 		{
 			return;
 		}
-		if (@int == 0)
+		if (controller == 0)
 		{
 			this.tut[1].SetActive(true);
 			this.tut[0].SetActive(false);
@@ -709,25 +709,25 @@ public class GamePlay : MonoBehaviour
 					// area (0) and a trolly.
 					if (this.trollyData.LoadType[this.CarNumber - 1] == 2 && this.trollyData.levelModeMix[this.currentlevel - 1][j] == 0)
 					{
-						GameObject gameObject = UnityEngine.Object.Instantiate(this.Enemy_[0], this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.position, this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.rotation) as GameObject;
-						gameObject.transform.parent = this.EnemyContainer.transform;
-						gameObject.SetActive(false);
-						this.parkingArea[this.parkingAreaAdded] = gameObject;
+						GameObject area = UnityEngine.Object.Instantiate(this.Enemy_[0], this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.position, this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.rotation) as GameObject;
+						area.transform.parent = this.EnemyContainer.transform;
+						area.SetActive(false);
+						this.parkingArea[this.parkingAreaAdded] = area;
 					}
 					else
 					{
-						GameObject gameObject2 = UnityEngine.Object.Instantiate(this.trollyData.modeTwoLoad[this.CarNumber - 1][this.trollyData.Trolly[this.currentlevel - 1][j]], this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.position, this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.rotation) as GameObject;
-						gameObject2.transform.parent = this.EnemyContainer.transform;
-						this.parkingArea[this.parkingAreaAdded] = gameObject2;
-						gameObject2.SetActive(false);
+						GameObject area = UnityEngine.Object.Instantiate(this.trollyData.modeTwoLoad[this.CarNumber - 1][this.trollyData.Trolly[this.currentlevel - 1][j]], this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.position, this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.rotation) as GameObject;
+						area.transform.parent = this.EnemyContainer.transform;
+						this.parkingArea[this.parkingAreaAdded] = area;
+						area.SetActive(false);
 					}
 				}
 				else
 				{
-					GameObject gameObject3 = UnityEngine.Object.Instantiate(this.Enemy_[0], this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.position, this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.rotation) as GameObject;
-					gameObject3.transform.parent = this.EnemyContainer.transform;
-					gameObject3.SetActive(false);
-					this.parkingArea[this.parkingAreaAdded] = gameObject3;
+					GameObject area = UnityEngine.Object.Instantiate(this.Enemy_[0], this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.position, this._EnemyPosition.transform.GetChild(this.trollyData.levelPath[this.currentlevel - 1][j]).transform.rotation) as GameObject;
+					area.transform.parent = this.EnemyContainer.transform;
+					area.SetActive(false);
+					this.parkingArea[this.parkingAreaAdded] = area;
 				}
 				this.parkingAreaAdded++;
 			}
@@ -1154,9 +1154,9 @@ public class GamePlay : MonoBehaviour
 			this.levelscore = this.totalParked * 1000;
 		}
 		int num = PlayerPrefs.GetInt("TotalScore") + this.levelscore;
-		Text component = GameObject.Find("score_txt").GetComponent<Text>();
-		component.text = "Score : " + this.levelscore;
-		component.resizeTextMaxSize = 15;
+		Text score = GameObject.Find("score_txt").GetComponent<Text>();
+		score.text = "Score : " + this.levelscore;
+		score.resizeTextMaxSize = 15;
 		PlayerPrefs.SetInt("TotalScore", num);
 		base.StartCoroutine(this.showScore());
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class JointTrolly : MonoBehaviour
 {
-	private GamePlay player_State;
+	private GamePlay gamePlay;
 	private void Start()
 	{
 	}
@@ -16,11 +16,11 @@ public class JointTrolly : MonoBehaviour
 		// same pair cannot connect twice.
 		if (collider.gameObject.tag == "trolly")
 		{
-			this.player_State = (GamePlay)UnityEngine.Object.FindObjectOfType(typeof(GamePlay));
+			this.gamePlay = (GamePlay)UnityEngine.Object.FindObjectOfType(typeof(GamePlay));
 			collider.gameObject.SetActive(false);
 			base.transform.gameObject.SetActive(false);
 			// The trigger's parent is the trolly root that connectTrolly expects.
-			this.player_State.connectTrolly(collider.gameObject.transform.parent.gameObject);
+			this.gamePlay.connectTrolly(collider.gameObject.transform.parent.gameObject);
 		}
 	}
 	public void abcd()
