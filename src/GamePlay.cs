@@ -395,7 +395,7 @@ public class GamePlay : MonoBehaviour
 	};
 	private void Start()
 	{
-		this.Ad = (AD)base.GetComponent(typeof(AD));
+		this.Ad = base.GetComponent<AD>();
 		GamePlay.GameStart = false;
 		Time.timeScale = 1f;
 		this.sceneLoaded = false;
@@ -539,7 +539,6 @@ public class GamePlay : MonoBehaviour
 		this.Ad.ShowInterstitial();
 		yield return new WaitForSeconds(3f);
 		this.Ad.RequestInterstitial();
-		yield break;
 	}
 	public void updateStatus()
 	{
@@ -581,8 +580,7 @@ public class GamePlay : MonoBehaviour
 	{
 		// Each call adds 100 to the saved total; totalCoin keeps this level's running sum.
 		this.totalCoin += 100;
-		int num = PlayerPrefs.GetInt("Coin") + 100;
-		PlayerPrefs.SetInt("Coin", num);
+		PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") + 100);
 		UnityEngine.Debug.Log(this.totalCoin);
 		this.updateStatus();
 	}
@@ -602,9 +600,7 @@ public class GamePlay : MonoBehaviour
 		this.trollyData.totalObjects = Trolly.transform.GetChild(0).transform.childCount;
 		this.trollyData.totalObjectsLeft = Trolly.transform.GetChild(0).transform.childCount;
 		this.trollyData.objContainer = Trolly.transform.GetChild(0).gameObject;
-		Rigidbody connectedBody = Trolly.GetComponent<Rigidbody>();
-		CharacterJoint component = this.PlayerVehicle.GetComponent<CharacterJoint>();
-		component.connectedBody = connectedBody;
+		this.PlayerVehicle.GetComponent<CharacterJoint>().connectedBody = Trolly.GetComponent<Rigidbody>();
 		this.arrow.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
 		// Attaching counts as one completed step, so the next target index moves forward before
 		// parkingBG is read.
@@ -640,9 +636,7 @@ public class GamePlay : MonoBehaviour
 			GamePlay.trollyAttached = false;
 			this.Force.transform.localScale = new Vector3(1f, 0f, 0f);
 			this.PlayerVehicle.transform.GetChild(0).gameObject.SetActive(true);
-			Rigidbody connectedBody = this.PlayerVehicle.transform.GetChild(0).GetComponent<Rigidbody>();
-			CharacterJoint component = this.PlayerVehicle.GetComponent<CharacterJoint>();
-			component.connectedBody = connectedBody;
+			this.PlayerVehicle.GetComponent<CharacterJoint>().connectedBody = this.PlayerVehicle.transform.GetChild(0).GetComponent<Rigidbody>();
 			// The minus one reaches the area that was just finished, because ParkingAreaLeft was
 			// already decreased in connectTrolly.
 			this.parkingArea[this.totalParking - GamePlay.ParkingAreaLeft - 1].GetComponent<Rigidbody>().drag = 1f;
@@ -762,8 +756,7 @@ public class GamePlay : MonoBehaviour
 	{
 		timer.currentLevel = this.currentlevel;
 		// Total time is base plus bonus plus 10 seconds; car 1 on level 1 gives 18 + 50 + 10 = 78.
-		float timeLeft = (float)this.levelTimer[this.CarNumber - 1, this.currentlevel - 1] + (float)this.extraTime[this.CarNumber - 1, this.currentlevel - 1] + 10f;
-		timer.timeLeft = (int)timeLeft;
+		timer.timeLeft = this.levelTimer[this.CarNumber - 1, this.currentlevel - 1] + this.extraTime[this.CarNumber - 1, this.currentlevel - 1] + 10;
 		this.CollisionSprite = GameObject.Find("CollisionSprite").GetComponent<Image>();
 		this.CollisionSprite.enabled = false;
 		this.life = 3;
@@ -875,7 +868,6 @@ public class GamePlay : MonoBehaviour
 		{
 			this.levelFailed();
 		}
-		yield break;
 	}
 	public void getMoreLife()
 	{
@@ -888,8 +880,7 @@ public class GamePlay : MonoBehaviour
 		if (PlayerPrefs.GetInt("Coin") >= 100)
 		{
 			this.life++;
-			int num = PlayerPrefs.GetInt("Coin");
-			PlayerPrefs.SetInt("Coin", num - 100);
+			PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - 100);
 			this.updateStatus();
 			this.tempObj = new int[]
 			{
@@ -934,8 +925,7 @@ public class GamePlay : MonoBehaviour
 		if (PlayerPrefs.GetInt("Coin") >= 100)
 		{
 			timer.timeLeft += 20f;
-			int num = PlayerPrefs.GetInt("Coin");
-			PlayerPrefs.SetInt("Coin", num - 100);
+			PlayerPrefs.SetInt("Coin", PlayerPrefs.GetInt("Coin") - 100);
 			this.updateStatus();
 			this.tempObj = new int[]
 			{
@@ -975,16 +965,14 @@ public class GamePlay : MonoBehaviour
 	}
 	public void DeleteUnusedItem(GameObject[] obj, int carN)
 	{
-		int num = 0;
-		GameObject[] array = obj;
-		for (int i = 0; i < array.Length; i++)
+		int index = 0;
+		foreach (GameObject item in obj)
 		{
-			GameObject gameObject = array[i];
-			if (num != carN)
+			if (index != carN)
 			{
-				UnityEngine.Object.Destroy(gameObject);
+				UnityEngine.Object.Destroy(item);
 			}
-			num++;
+			index++;
 		}
 	}
 	public void Pause()
@@ -1056,23 +1044,19 @@ public class GamePlay : MonoBehaviour
 		{
 			if (this.CarNumber == 1)
 			{
-				int num = PlayerPrefs.GetInt("Car1Level");
-				PlayerPrefs.SetInt("Car1Level", num + 1);
+				PlayerPrefs.SetInt("Car1Level", PlayerPrefs.GetInt("Car1Level") + 1);
 			}
 			else if (this.CarNumber == 2)
 			{
-				int num2 = PlayerPrefs.GetInt("Car2Level");
-				PlayerPrefs.SetInt("Car2Level", num2 + 1);
+				PlayerPrefs.SetInt("Car2Level", PlayerPrefs.GetInt("Car2Level") + 1);
 			}
 			else if (this.CarNumber == 3)
 			{
-				int num3 = PlayerPrefs.GetInt("Car3Level");
-				PlayerPrefs.SetInt("Car3Level", num3 + 1);
+				PlayerPrefs.SetInt("Car3Level", PlayerPrefs.GetInt("Car3Level") + 1);
 			}
 			else
 			{
-				int num4 = PlayerPrefs.GetInt("LevelCompleted");
-				PlayerPrefs.SetInt("LevelCompleted", num4 + 1);
+				PlayerPrefs.SetInt("LevelCompleted", PlayerPrefs.GetInt("LevelCompleted") + 1);
 			}
 		}
 		if (this.currentlevel == 20)
@@ -1086,8 +1070,10 @@ public class GamePlay : MonoBehaviour
 		}
 		else
 		{
-			// A new one-element int array holds 0, which selects the result panel at index 0.
-			this.tempObj = new int[1];
+			this.tempObj = new int[]
+			{
+				0
+			};
 			this.SetActiveItem(this.tempObj);
 			this.lastUi = 0;
 		}
@@ -1106,7 +1092,6 @@ public class GamePlay : MonoBehaviour
 			this.postionNumber++;
 			base.StartCoroutine(this.checkPostion());
 		}
-		yield break;
 	}
 	public void Timeup()
 	{
@@ -1153,11 +1138,10 @@ public class GamePlay : MonoBehaviour
 			// A loss scores parked steps only.
 			this.levelscore = this.totalParked * 1000;
 		}
-		int num = PlayerPrefs.GetInt("TotalScore") + this.levelscore;
 		Text score = GameObject.Find("score_txt").GetComponent<Text>();
 		score.text = "Score : " + this.levelscore;
 		score.resizeTextMaxSize = 15;
-		PlayerPrefs.SetInt("TotalScore", num);
+		PlayerPrefs.SetInt("TotalScore", PlayerPrefs.GetInt("TotalScore") + this.levelscore);
 		base.StartCoroutine(this.showScore());
 	}
 	/// <summary>
@@ -1180,6 +1164,5 @@ public class GamePlay : MonoBehaviour
 		}
 		this.showTime = !this.showTime;
 		base.StartCoroutine(this.showScore());
-		yield break;
 	}
 }

@@ -124,6 +124,5 @@ public class TrollyManagement : MonoBehaviour
 		GameObject trolly = this.selectedTrolly;
 		yield return new WaitForSeconds(1f);
 		trolly.SetActive(false);
-		yield break;
 	}
 }
